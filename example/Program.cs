@@ -22,7 +22,7 @@ for (int frame=0;line!=null && Application.requestedLevel!=0;frame++) {
 	GUI.click=null;												//the repaint
 	GUI.drawn.Clear();
 	settings.SendMessage("OnGUI");
-	Material material=track.renderer.material;
+	Material material=track.renderer.sharedMaterial;
 	Console.WriteLine(string.Join(" ",GUI.drawn)+" | "+material.name+" offset "+material.GetTextureOffset("_MainTex")+" scale "+material.GetTextureScale("_MainTex"));
 	line=Console.ReadLine();
 }

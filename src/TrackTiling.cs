@@ -35,8 +35,8 @@ public class TrackTiling : MonoBehaviour {					//this code sets the track to a r
 			// Offsets count up from the bottom of the texture, so rows are placed from the top
 			// down; with one row vIndex is 0 and the y offset is 0.
 			Vector2 offset = new Vector2(uIndex * size.x,1.0f-size.y - vIndex * size.y);
-			renderer.material.SetTextureOffset ("_MainTex", offset);
-			renderer.material.SetTextureScale  ("_MainTex", size);
+			renderer.sharedMaterial.SetTextureOffset ("_MainTex", offset);	//the shared material, as reading renderer.material would copy it every frame
+			renderer.sharedMaterial.SetTextureScale  ("_MainTex", size);
 		}
 	}
 }

@@ -101,18 +101,19 @@ public class GameTests {
 		PlayerPrefs.SetInt("Crash",0);
 		track.SendMessage("Start");
 		track.SendMessage("Update");
-		Assert.Same(green,track.renderer.material);
+		Assert.Same(green,track.renderer.sharedMaterial);
 
 		PlayerPrefs.SetInt("Crash",1);
 		Time.time=0.2f;											//tile 2
 		track.SendMessage("Update");
-		Assert.Same(rainbow,track.renderer.material);
+		Assert.Same(rainbow,track.renderer.sharedMaterial);
 		Assert.Equal(1/6f,rainbow.GetTextureScale("_MainTex").x,4);
 		Assert.Equal(1f,rainbow.GetTextureScale("_MainTex").y,4);
 		Assert.Equal(1/3f,rainbow.GetTextureOffset("_MainTex").x,4);
 		Assert.Equal(0f,rainbow.GetTextureOffset("_MainTex").y,4);
 		Time.time=0.6f;											//past the sixth tile, tile 1 again
 		track.SendMessage("Update");
+		Assert.Same(rainbow,track.renderer.sharedMaterial);		//no new copy of the material each frame
 		Assert.Equal(1/6f,rainbow.GetTextureOffset("_MainTex").x,4);
 	}
 }

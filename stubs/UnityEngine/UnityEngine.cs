@@ -19,7 +19,13 @@ public class AudioSource {
 }
 
 public class Renderer {
-	public Material material;
+	public Material sharedMaterial;
+	Material instance;
+
+	public Material material {								//as in Unity, reading it first gives the renderer its own copy
+		get { if (sharedMaterial!=null && sharedMaterial!=instance) sharedMaterial=instance=new Material(sharedMaterial); return sharedMaterial; }
+		set { sharedMaterial=value; }
+	}
 }
 
 public class Material {
@@ -27,6 +33,12 @@ public class Material {
 	Dictionary<string,Vector2> offsets=new Dictionary<string,Vector2>();
 	Dictionary<string,Vector2> scales=new Dictionary<string,Vector2>();
 
+	public Material () {}
+	public Material (Material source) {
+		name=source.name+" (Instance)";
+		offsets=new Dictionary<string,Vector2>(source.offsets);
+		scales=new Dictionary<string,Vector2>(source.scales);
+	}
 	public void SetTextureOffset (string property,Vector2 offset) { offsets[property]=offset; }
 	public void SetTextureScale (string property,Vector2 scale) { scales[property]=scale; }
 	public Vector2 GetTextureOffset (string property) { return offsets.GetValueOrDefault(property); }
