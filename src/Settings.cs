@@ -30,9 +30,8 @@ public class Settings : MonoBehaviour {
 	}
 	
 	void OnGUI () {
-		bool c=true;
 		GUI.skin=skin;
-		if (showMenu==c) {										//this is the game main menu
+		if (showMenu) {										//this is the game main menu
 			soundBool=GUI.Toggle(new Rect(Screen.width/2-150,Screen.height/2-100,150,50),soundBool," Sound");
 			musicBool=GUI.Toggle(new Rect(Screen.width/2-150,Screen.height/2-50,150,50),musicBool," Music");
 			vibBool=GUI.Toggle(new Rect(Screen.width/2-150,Screen.height/2,150,50),vibBool," Vibrate");
@@ -50,7 +49,7 @@ public class Settings : MonoBehaviour {
 		}
 		// More than 34 means at least 35, the price Buy3Boosts takes, so a confirmed purchase
 		// never leaves TotalCoins negative.
-		if (threeBoosts==c && PlayerPrefs.GetInt("TotalCoins")>34) {	//this is the menu part to buying 3 boosts but there are enough coins
+		if (threeBoosts && PlayerPrefs.GetInt("TotalCoins")>34) {	//this is the menu part to buying 3 boosts but there are enough coins
 			GUI.Box(new Rect(Screen.width/2-100,Screen.height/2-100,200,50),"3 Boosts are 35 coins");
 			// Only this branch can call Buy3Boosts, so the coin check above is the only guard on
 			// the price.
@@ -66,7 +65,7 @@ public class Settings : MonoBehaviour {
 				audio.Play();
 			}	
 		}
-		else if (threeBoosts==c && PlayerPrefs.GetInt("TotalCoins")<=34) {		//this is the menu part to buying 3 boosts, but there aren't enough coins
+		else if (threeBoosts && PlayerPrefs.GetInt("TotalCoins")<=34) {		//this is the menu part to buying 3 boosts, but there aren't enough coins
 			GUI.Box(new Rect(Screen.width/2-100,Screen.height/2-100,200,50),"3 Boosts are 35 coins");
 			GUI.Label(new Rect(Screen.width/2-100,Screen.height/2,300,50),"You do not have enough coins");
 			if (GUI.Button(new Rect(Screen.width/2-75,Screen.height/2+80,150,50),"OK")) {
@@ -76,7 +75,7 @@ public class Settings : MonoBehaviour {
 			}			
 		}
 		// More than 99 means at least 100, matching the 100 coins Buy10Boosts subtracts.
-		if (tenBoosts==c && PlayerPrefs.GetInt("TotalCoins")>99) {		//this is the menu part to buying 10 boosts and if there are enough coins
+		if (tenBoosts && PlayerPrefs.GetInt("TotalCoins")>99) {		//this is the menu part to buying 10 boosts and if there are enough coins
 			GUI.Box(new Rect(Screen.width/2-100,Screen.height/2-100,200,50),"10 Boosts are 100 coins");
 			if (GUI.Button(new Rect(Screen.width/2-150,Screen.height/2+50,150,50),"Confirm")) {
 				Buy10Boosts();
@@ -90,7 +89,7 @@ public class Settings : MonoBehaviour {
 				audio.Play();
 			}			
 		}
-		else if (tenBoosts==c && PlayerPrefs.GetInt("TotalCoins")<=99) {		//this is the menu part to buying 10 boosts but there aren't enough coints
+		else if (tenBoosts && PlayerPrefs.GetInt("TotalCoins")<=99) {		//this is the menu part to buying 10 boosts but there aren't enough coints
 			GUI.Box(new Rect(Screen.width/2-100,Screen.height/2-100,200,50),"10 Boosts are 100 coins");
 			GUI.Label(new Rect(Screen.width/2-100,Screen.height/2,300,50),"You do not have enough coins");
 			if (GUI.Button(new Rect(Screen.width/2-75,Screen.height/2+80,150,50),"OK")) {
@@ -106,21 +105,20 @@ public class Settings : MonoBehaviour {
 	/// save step.
 	/// </summary>
 	void Update () {					//this code shows the selections made by the user and stores those selections in player prefs
-		bool c=true;
 		if (Input.GetKeyDown(KeyCode.Escape)) {
 			Application.LoadLevel(0);
 		}
 		
-		if (soundBool==c)									//shows what the user selected for each option on the menu
+		if (soundBool)									//shows what the user selected for each option on the menu
 			PlayerPrefs.SetInt("Sound",1);
 		else
 			PlayerPrefs.SetInt("Sound",0);
 		
-		if (musicBool==c)
+		if (musicBool)
 			PlayerPrefs.SetInt("Music",1);
 		else
 			PlayerPrefs.SetInt("Music",0);
-		if (vibBool==c)
+		if (vibBool)
 			PlayerPrefs.SetInt("Vibrate",1);
 		else
 			PlayerPrefs.SetInt("Vibrate",0);	
